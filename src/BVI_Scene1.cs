@@ -211,11 +211,11 @@ public class BVI_Scene1 : MonoBehaviour {
 	 /// </summary>
 	 IEnumerator babyWeightFunc(float WeightCount)
 	{
-		babyWeight = babyWeight + WeightCount;
+		babyWeight = Mathf.Round ((babyWeight + WeightCount) * 10f) / 10f;
 
 		yield return new WaitForSeconds (0.1f);
-		// The float is shown as it is, with no rounding. Repeated 0.1 additions can leave float
-		// residue, so the displayed text may not be exactly one decimal.
+		// The sum is rounded to one decimal above, so float residue from repeated 0.1 additions
+		// neither shows in the text nor carries the count past the limit.
 		strBabyWeight = string.Empty + babyWeight;
 		sprWeightObj.GetComponent<tk2dTextMesh> ().text = strBabyWeight;
 
