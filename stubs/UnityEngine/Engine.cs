@@ -259,8 +259,11 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get; internal set; } = "";
 
+		/// <summary>
+		/// A folder under the system's temp folder, made where missing.
+		/// </summary>
 		public static string persistentDataPath {
-			get { return Path.Combine (Path.GetTempPath (), "engine-standin-data"); }
+			get { return Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), "engine-standin-data")).FullName; }
 		}
 
 		/// <summary>
@@ -290,7 +293,6 @@ namespace UnityEngine
 		/// </summary>
 		public static void CaptureScreenshot (string filename)
 		{
-			Directory.CreateDirectory (persistentDataPath);
 			File.WriteAllBytes (Path.Combine (persistentDataPath, filename), new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false).EncodeToPNG ());
 		}
 	}
