@@ -3,11 +3,6 @@ using Xunit;
 
 public class CheckupTests : GameTest
 {
-	static string Text (string name)
-	{
-		return Find (name).GetComponent<tk2dTextMesh> ().text;
-	}
-
 	[Fact]
 	public void WeighMeasureAndPhotographInThatOrder ()
 	{

@@ -46,6 +46,11 @@ public abstract class GameTest
 		return Find (name).GetComponent<tk2dSprite> ().spriteName;
 	}
 
+	protected static string Text (string name)
+	{
+		return Find (name).GetComponent<tk2dTextMesh> ().text;
+	}
+
 	protected static bool Shown (string name)
 	{
 		return Find (name).GetComponent<Renderer> ().enabled;

@@ -281,7 +281,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class Renderer : Component
+	public abstract class Renderer : Component
 	{
 		public bool enabled = true;
 		public int sortingOrder;
@@ -297,11 +297,9 @@ namespace UnityEngine
 		public Color color = new Color (1f, 1f, 1f);
 	}
 
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
-		public virtual Bounds bounds {
-			get { return new Bounds (transform.position, new Vector3 ()); }
-		}
+		public abstract Bounds bounds { get; }
 	}
 
 	/// <summary>
