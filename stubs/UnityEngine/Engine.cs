@@ -77,7 +77,7 @@ namespace UnityEngine
 			foreach (Invocation i in invocations.ToArray ()) {
 				if (!invocations.Contains (i) || i.due > time + Early)
 					continue;
-				if (i.rate > 0f)
+				if (i.rate > 0f && Alive (i.owner))
 					i.due += i.rate;
 				else
 					invocations.Remove (i);
