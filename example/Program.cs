@@ -32,11 +32,11 @@ public static class Levels
 	{
 		switch (level) {
 		case 0:
-			return Root ("Mainmenu", typeof (BVI_Mainmenu), typeof (Rating), typeof (LockInApps));
+			return Root ("Mainmenu", typeof (BVI_Mainmenu), typeof (Rating), typeof (LockInApps)).name;
 		case 1:
-			return Root ("Selection", typeof (BVI_SelectionScene));
+			return Root ("Selection", typeof (BVI_SelectionScene)).name;
 		case 2:
-			BVI_Scene1 scene1 = GameObject.Find (Root ("Scene1", typeof (BVI_Scene1))).GetComponent<BVI_Scene1> ();
+			BVI_Scene1 scene1 = Root ("Scene1", typeof (BVI_Scene1)).GetComponent<BVI_Scene1> ();
 			scene1.sprWeightObj = GameObject.Find ("weightText");
 			scene1.sprKgObj = GameObject.Find ("kgText");
 			return "Scene1";
@@ -46,24 +46,24 @@ public static class Levels
 			GameObject.Find ("scene2tool1").AddComponent<Drag> ();
 			return "Scene2";
 		case 4:
-			return Root ("FinalScene", typeof (FinalScene), typeof (Rating), typeof (FSCMainScript));
+			return Root ("FinalScene", typeof (FinalScene), typeof (Rating), typeof (FSCMainScript)).name;
 		case 5:
-			GameObject.Find (Root ("Store", typeof (SSTouchScript), typeof (SoomlaFoo))).GetComponent<SoomlaFoo> ().purchaseIDs = new[] { "remove_ads" };
+			Root ("Store", typeof (SSTouchScript), typeof (SoomlaFoo)).GetComponent<SoomlaFoo> ().purchaseIDs = new[] { "remove_ads" };
 			return "Store";
 		case 6:
-			return Root ("Story", typeof (storyScene));
+			return Root ("Story", typeof (storyScene)).name;
 		case 7:
-			return Root ("BedShowing", typeof (bedShowing));
+			return Root ("BedShowing", typeof (bedShowing)).name;
 		}
 		return "";
 	}
 
-	static string Root (string name, params Type[] scripts)
+	static GameObject Root (string name, params Type[] scripts)
 	{
 		GameObject root = new GameObject (name);
 		foreach (Type script in scripts)
 			root.AddComponent (script);
-		return name;
+		return root;
 	}
 }
 
