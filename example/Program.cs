@@ -132,9 +132,8 @@ public static class Commands
 		item.SendMessage ("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
 		EngineHost.MoveMouse (Camera.main.WorldToScreenPoint (onto.transform.position));
 		item.SendMessage ("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
-		item.transform.position = onto.transform.position;
 		if (child != null)
-			child.transform.position = onto.transform.position;
+			child.transform.position = item.transform.position;
 		EngineHost.Frame ();
 		EngineHost.PressMouse (false);
 		item.SendMessage ("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);

@@ -12,11 +12,15 @@ public class InjectionTests : GameTest
 	{
 		Game.babyCounter = 1;
 		Load (3);
-		Do ("wait 0.5", "drag scene2tool1 tool1Bowl");
+		Vector3 vialWas = Find ("scene2tool2Bottle").transform.position;
+		Do ("wait 0.5", "drag scene2tool2Bottle tray");
+		Assert.Equal (vialWas, Find ("scene2tool2Bottle").transform.position);
+		Do ("drag scene2tool1 tool1Bowl");
 		Assert.True (Game.isTool1DipInsideBowl);
 		Assert.Equal ("Layer 18", Sprite ("scene2tool1"));
 		Do ("drag scene2tool1 tool1AntisepticColor", "wait 1");
 		Assert.NotNull (Find ("scene2tool2Bottle").GetComponent<Drag> ());
+		Assert.False (Played ("gameplay_injection_botlleplacement"));
 		Do ("drag scene2tool2Bottle tray", "wait 0.5");
 		Assert.True (Played ("gameplay_injection_botlleplacement"));
 		Do ("drag scene2tool2Injection scene2tool2Bottle");
