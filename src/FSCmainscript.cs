@@ -23,9 +23,7 @@ public class FSCMainScript : MonoBehaviour
 		{
 			if(instance == null)
 			{
-				// A MonoBehaviour cannot be made with new in Unity; the scene component is never
-				// stored in instance, so Instance does not return it.
-				instance = new FSCMainScript();
+				instance = FindObjectOfType(typeof(FSCMainScript)) as FSCMainScript;
 			}
 			return instance;
 		}

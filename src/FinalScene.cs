@@ -334,8 +334,8 @@ public class FinalScene : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Cancelled replay: hides the dialog and restores the main buttons to enabled and fully
-		/// opaque, undoing replayBtnPressed.
+		/// Cancelled replay: hides the dialog and restores the main buttons to enabled (the next
+		/// button only while it is shown) and fully opaque, undoing replayBtnPressed.
 		/// </summary>
 		void replayNo ()
 		{
@@ -351,7 +351,7 @@ public class FinalScene : MonoBehaviour
 				GameObject.Find ("Btn_camera").GetComponent<tk2dButton> ().enabled = true;
 				GameObject.Find ("Btn_Home").GetComponent<tk2dButton> ().enabled = true;
 				GameObject.Find ("Btn_replay").GetComponent<tk2dButton> ().enabled = true;
-				GameObject.Find ("Btn_NextVaccine").GetComponent<tk2dButton> ().enabled = true;
+				GameObject.Find ("Btn_NextVaccine").GetComponent<tk2dButton> ().enabled = GameObject.Find ("Btn_NextVaccine").GetComponent<Renderer> ().enabled;
 
 				GameObject.Find ("Btn_camera").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);
 				GameObject.Find ("Btn_Home").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);

@@ -7,13 +7,11 @@ public class rotate3d : MonoBehaviour {
 
 		bobSpeed = 1.0f;
 		bobHeight = 0.5f;
-		// Runs once, so the height depends on Time.time at start and stays within -0.5 to 0.5.
-		gameObject.transform.localPosition = new Vector3(0.0f, Mathf.Sin (Time.time * bobSpeed) * bobHeight, 0.0f);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-	
+		gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, Mathf.Sin (Time.time * bobSpeed) * bobHeight, gameObject.transform.localPosition.z);
 	}
 
 	float bobSpeed;

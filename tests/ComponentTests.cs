@@ -83,6 +83,7 @@ public class ComponentTests : GameTest
 		Find ("FinalScene").SendMessage ("screenShotCapture");
 		Assert.True (buttons.activeSelf);
 		FSCMainScript script = Find ("FinalScene").GetComponent<FSCMainScript> ();
+		Assert.Same (script, FSCMainScript.Instance);
 		script.AddMask (3f, 0f);
 		script.AddMask (0.5f, -1f);
 		Assert.Equal (-1f, Find ("DepthMask(Clone)").transform.position.y);

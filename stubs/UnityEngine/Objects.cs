@@ -67,6 +67,18 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The first component of that type on an active object, or null.
+		/// </summary>
+		public static Object FindObjectOfType (Type type)
+		{
+			foreach (GameObject o in EngineHost.objects)
+				foreach (Component c in o.components)
+					if (o.activeSelf && type.IsInstanceOfType (c))
+						return c;
+			return null;
+		}
+
+		/// <summary>
 		/// The copy has components of the same types as the original, made new.
 		/// </summary>
 		public static GameObject Instantiate (GameObject original, Vector3 position, Quaternion rotation)
