@@ -71,9 +71,9 @@ namespace UnityEngine
 		/// </summary>
 		public static Object FindObjectOfType (Type type)
 		{
-			foreach (GameObject o in EngineHost.objects)
+			foreach (GameObject o in EngineHost.objects.Where (o => o.activeSelf))
 				foreach (Component c in o.components)
-					if (o.activeSelf && type.IsInstanceOfType (c))
+					if (type.IsInstanceOfType (c))
 						return c;
 			return null;
 		}
