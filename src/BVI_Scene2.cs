@@ -43,7 +43,7 @@ public class BVI_Scene2 : MonoBehaviour
 		// PlayerPrefsX falls back to true when the key is missing, so the ad shows unless ads were
 		// removed.
 		if (PlayerPrefsX.GetBool ("REMOVEAD_LOCKED", true)) {
-			ConsoliAds.Instance.ShowAd (ConsoliAdPlacement.scene2 );
+			ConsoliAds.Instance.ShowAd (4);
 		}
 
 		GameObject.Find ("bottleTip").GetComponent<Renderer> ().enabled = false;

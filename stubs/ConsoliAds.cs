@@ -2,11 +2,6 @@
 // to the console and kept where a test can read it.
 using UnityEngine;
 
-public enum ConsoliAdPlacement
-{
-	scene2 = 4
-}
-
 public class ConsoliAds
 {
 	private static ConsoliAds instance;
@@ -52,10 +47,5 @@ public class ConsoliAds
 	{
 		lastAdPlacement = placement;
 		Debug.Log ("ConsoliAds ad shown: " + placement);
-	}
-
-	public void ShowAd (ConsoliAdPlacement placement)
-	{
-		ShowAd ((int)placement);
 	}
 }
