@@ -4,14 +4,14 @@ using UnityEngine;
 public class BVI_Scene2 : MonoBehaviour
 {		
 	private int toolCounter=1;
-	private bool isToo1Enable;
-	private bool isToo2BottleEnable;
-	private bool isToo2InjectionEnable;
-	private bool isToo2InjecionFilledEnabled;
+	private bool isTool1Enable;
+	private bool isTool2BottleEnable;
+	private bool isTool2InjectionEnable;
+	private bool isTool2InjectionFilledEnabled;
 	private bool isInjectionBottle;
 	private bool isIceEnable;
 	private bool isBandageEnable;
-	private int injectionCOunt = 0;
+	private int bottleDropCount = 0;
 	private int InjectionCounter = 0;
 	private float zoomLimit=2.0f;
 
@@ -294,16 +294,16 @@ public class BVI_Scene2 : MonoBehaviour
 					GameObject.Find ("babyBack").GetComponent<Renderer> ().enabled = false;
 				}
 				GameObject.Find ("pointer").GetComponent<Renderer> ().enabled = true;
-				isToo1Enable = true;
+				isTool1Enable = true;
 			}
 		}
 
-		if(isToo1Enable)
+		if(isTool1Enable)
 		{
 		if (GameObject.Find ("rect").GetComponent<Collider> ().bounds.Intersects (GameObject.Find ("tool1AntisepticColor").GetComponent<Collider> ().bounds)) {
 
 				
-				isToo1Enable = false;
+				isTool1Enable = false;
 				InvokeRepeating ("rubSound", 0.3f, 0.3f);
 				Debug.Log ("inside tool1 interect");
 
@@ -315,9 +315,9 @@ public class BVI_Scene2 : MonoBehaviour
 		}
 
 
-		if (isToo2BottleEnable) {
+		if (isTool2BottleEnable) {
 			if (GameObject.Find ("scene2tool2Bottle").GetComponent<Collider> ().bounds.Intersects (GameObject.Find ("tray").GetComponent<Collider> ().bounds)) {
-				isToo2BottleEnable = false;
+				isTool2BottleEnable = false;
 				GameObject.Find ("gameplay_injection_botlleplacement").GetComponent<AudioSource> ().Play ();
 				removeScaling (GameObject.Find ("scene2tool2Bottle"));
 				removeDrag (GameObject.Find ("scene2tool2Bottle"));
@@ -351,7 +351,7 @@ public class BVI_Scene2 : MonoBehaviour
 				// Babies 1, 3 and 4 have no needle cap to remove, so filling opens at once.
 				if (GameManager.Instance.babyCounter == 1 || GameManager.Instance.babyCounter==3 ||GameManager.Instance.babyCounter==4) 
 				{
-					isToo2InjectionEnable = true;
+					isTool2InjectionEnable = true;
 
 				} 
 				else 
@@ -359,28 +359,28 @@ public class BVI_Scene2 : MonoBehaviour
 					// Babies 2 and 5 reach this drop twice, once per shot. Only the first drop
 					// (count 1) needs the tip removed; on the second drop the count is 2 or more,
 					// so the syringe goes straight to filling.
-					injectionCOunt++;
-					if (injectionCOunt == 1) 
+					bottleDropCount++;
+					if (bottleDropCount == 1) 
 					{
 						GameManager.Instance.isInjectionTip = true;
 					} 
 					else 
 					{
-						isToo2InjectionEnable = true;
+						isTool2InjectionEnable = true;
 					}
 				}
 			}
 		}
 
 		// Only babies 2 and 5 raise this flag, on their first vial drop. The syringe cannot reach
-		// the vial until its tip is pulled off here, because isToo2InjectionEnable stays false
+		// the vial until its tip is pulled off here, because isTool2InjectionEnable stays false
 		// until then.
 		if (GameManager.Instance.isInjectionTip) 
 		{
 			if (GameObject.Find ("Injectionrect").GetComponent<Collider> ().bounds.Intersects (GameObject.Find ("injectionTip").GetComponent<Collider> ().bounds)) 
 			{
 				GameManager.Instance.isInjectionTip = false;
-				isToo2InjectionEnable = true;
+				isTool2InjectionEnable = true;
 				disablePointer ();
 				GameObject.Find ("scene2tool2Injection").GetComponent<tk2dSprite> ().SetSprite ("injection-2_1");
 				GameObject.Find ("injectionTip").GetComponent<Renderer> ().enabled = false;
@@ -390,11 +390,11 @@ public class BVI_Scene2 : MonoBehaviour
 		}
 
 
-		if (isToo2InjectionEnable) {
+		if (isTool2InjectionEnable) {
 			if (GameObject.Find ("Injectionrect").GetComponent<Collider> ().bounds.Intersects (GameObject.Find ("scene2tool2Bottle").GetComponent<Collider> ().bounds)) {
 
 				
-				isToo2InjectionEnable = false;
+				isTool2InjectionEnable = false;
 				Debug.Log ("inside tool2 injection interect");
 				if (GameManager.Instance.babyCounter == 1) {
 					GameObject.Find ("scene2tool2Injection").transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 260));
@@ -445,7 +445,7 @@ public class BVI_Scene2 : MonoBehaviour
 
 		// The injection is given where the syringe overlaps tool1AntisepticColor, which each
 		// baby's setup in Start places on its injection spot.
-		if (isToo2InjecionFilledEnabled) {
+		if (isTool2InjectionFilledEnabled) {
 			if (GameObject.Find ("Injectionrect").GetComponent<Collider> ().bounds.Intersects (GameObject.Find ("tool1AntisepticColor").GetComponent<Collider> ().bounds)) {
 				iTween.Stop(GameObject.Find ("scene2tool2Injection"));
 
@@ -467,7 +467,7 @@ public class BVI_Scene2 : MonoBehaviour
 				}
 				Invoke ("crySound", 0.3f);
 			GameObject.Find ("babySmile").GetComponent<tk2dSprite> ().SetSprite("baby"+GameManager.Instance.babyCounter+"Exp2");
-			isToo2InjecionFilledEnabled = false;
+			isTool2InjectionFilledEnabled = false;
 			removeDrag (GameObject.Find ("scene2tool2Injection"));
 			destroyCollider (GameObject.Find ("scene2tool2Injection"));
 
@@ -662,7 +662,7 @@ if (isBandageEnable) {
 
 			iTween.MoveTo(GameObject.Find ("tray"),iTween.Hash("x",-1.582314f,"easeType", iTween.EaseType.easeInBack,"time", 1f,"onComplete","","oncompletetarget",this.gameObject));
 
-			isToo2BottleEnable = true;
+			isTool2BottleEnable = true;
 			toolCounter++;
 		}
 		else if(toolCounter==2)
@@ -728,7 +728,7 @@ if (isBandageEnable) {
 		iTween.MoveTo (GameObject.Find ("tray"), iTween.Hash ("x", -6.0990725f, "easeType", iTween.EaseType.easeInBack, "time", 1f, "onComplete", "", "oncompletetarget", transform.gameObject));
 		iTween.MoveTo (GameObject.Find ("scene2tool2Bottle"), iTween.Hash ("x", -6.0990725f, "easeType", iTween.EaseType.easeInBack, "time", 1f, "onComplete", "", "oncompletetarget", transform.gameObject));
 		GameManager.Instance.isInjectionFilled = true;
-		isToo2InjecionFilledEnabled = true;
+		isTool2InjectionFilledEnabled = true;
 	}
 
 	/// <summary>
@@ -787,7 +787,7 @@ if (isBandageEnable) {
 
 			// isInjectionBottle sends the next vial drop through the tap-to-open branch, which
 			// adds a tk2dButton wired to bottleBtn.
-			isToo2BottleEnable = true;
+			isTool2BottleEnable = true;
 			isInjectionBottle = true;
 				// Clearing the dip flag re-arms the first block in Update, so the player must swab
 				// again before the second shot.
@@ -887,15 +887,15 @@ if (isBandageEnable) {
 	/// </summary>
 	void resetAllSceneValues()
 	{
-		isToo1Enable=false;
-		isToo2BottleEnable=false;
-		isToo2InjectionEnable=false;
-		isToo2InjecionFilledEnabled=false;
+		isTool1Enable=false;
+		isTool2BottleEnable=false;
+		isTool2InjectionEnable=false;
+		isTool2InjectionFilledEnabled=false;
 		isInjectionBottle=false;
 		isIceEnable=false;
 		isBandageEnable=false;
 		 toolCounter=1;
-		 injectionCOunt = 0;
+		 bottleDropCount = 0;
 		 InjectionCounter = 0;
 	}
 
