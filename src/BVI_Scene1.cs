@@ -29,7 +29,7 @@ public class BVI_Scene1 : MonoBehaviour {
 	string strKg;							//holds the weight unit text
 	float zoomLimit = 2.0f;					//camera zoom factor for baby injection zoom in
 
-	float cameraCout;						//camera zoom counter
+	float cameraZoom;						//camera zoom counter
 
 	float cameraPosCountX = 0f;				//camera postion to zoom image
 	float cameraPosCountY = 0f;
@@ -42,18 +42,18 @@ public class BVI_Scene1 : MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-        UnityEngine.GameObject.Find("eyeTear1").GetComponent<UnityEngine.Renderer>().enabled = false;
-        UnityEngine.GameObject.Find("eyeTear2").GetComponent<UnityEngine.Renderer>().enabled = false;
-        UnityEngine.GameObject.Find("babyEyeShadeCry").GetComponent<UnityEngine.Renderer>().enabled = false;
-        UnityEngine.GameObject.Find("babyEyeShadeAnim").GetComponent<UnityEngine.Renderer>().enabled = false;
+        GameObject.Find("eyeTear1").GetComponent<Renderer>().enabled = false;
+        GameObject.Find("eyeTear2").GetComponent<Renderer>().enabled = false;
+        GameObject.Find("babyEyeShadeCry").GetComponent<Renderer>().enabled = false;
+        GameObject.Find("babyEyeShadeAnim").GetComponent<Renderer>().enabled = false;
 
-        UnityEngine.GameObject.Find("eyeShade").GetComponent<UnityEngine.Renderer>().enabled = false;
+        GameObject.Find("eyeShade").GetComponent<Renderer>().enabled = false;
 
         // The firework effect is parked at z = -50 while idle. playParticle moves it to z = 2 to
         // show it, then puts it back.
-        UnityEngine.GameObject.Find("CFX_Firework_Green").GetComponent<ParticleSystem>().transform.position = new Vector3(0f, 0f, -50f);
+        GameObject.Find("CFX_Firework_Green").GetComponent<ParticleSystem>().transform.position = new Vector3(0f, 0f, -50f);
 
-        cameraCout = 0.64f;
+        cameraZoom = 0.64f;
         cameraPosCountX = 0f;
         cameraPosCountY = 0f;
 
@@ -61,17 +61,17 @@ public class BVI_Scene1 : MonoBehaviour {
         // button.
         for (int i = 1; i <= 3; i++)
             {
-                UnityEngine.GameObject.Find("tool" + i).GetComponent<UnityEngine.Renderer>().enabled = false;
-                UnityEngine.GameObject.Find("tool" + i).GetComponent<tk2dButton>().enabled = false;
+                GameObject.Find("tool" + i).GetComponent<Renderer>().enabled = false;
+                GameObject.Find("tool" + i).GetComponent<tk2dButton>().enabled = false;
             }
 
-            UnityEngine.GameObject.Find("weightMachine").GetComponent<UnityEngine.Renderer>().enabled  = false;
-            UnityEngine.GameObject.Find("heightRuler").GetComponent<UnityEngine.Renderer>().enabled = false;
-            UnityEngine.GameObject.Find("snapShotCamera").GetComponent<UnityEngine.Renderer>().enabled = false;
-            UnityEngine.GameObject.Find("flash").GetComponent<UnityEngine.Renderer>().enabled = false;
-            UnityEngine.GameObject.Find("ToolTable").GetComponent<UnityEngine.Renderer>().enabled = false;
-            UnityEngine.GameObject.Find("backBtn").GetComponent<UnityEngine.Renderer>().enabled = false;
-            UnityEngine.GameObject.Find("backBtn").GetComponent<tk2dButton>().enabled = false;
+            GameObject.Find("weightMachine").GetComponent<Renderer>().enabled  = false;
+            GameObject.Find("heightRuler").GetComponent<Renderer>().enabled = false;
+            GameObject.Find("snapShotCamera").GetComponent<Renderer>().enabled = false;
+            GameObject.Find("flash").GetComponent<Renderer>().enabled = false;
+            GameObject.Find("ToolTable").GetComponent<Renderer>().enabled = false;
+            GameObject.Find("backBtn").GetComponent<Renderer>().enabled = false;
+            GameObject.Find("backBtn").GetComponent<tk2dButton>().enabled = false;
 
             SceneStart();
 
@@ -97,15 +97,15 @@ public class BVI_Scene1 : MonoBehaviour {
 	    }
 
 	   /// <summary>
-	   /// Called every 0.03 s after a 1 s delay. The zoom grows by 0.008 per tick from cameraCout.
+	   /// Called every 0.03 s after a 1 s delay. The zoom grows by 0.008 per tick from cameraZoom.
 	   /// Starting at 0.64, it needs 45 ticks, about 1.35 s, to reach 1.0. It then snaps the
 	   /// gameplay transform to terrainPos and sets the zoom to 0.4.
 	   /// </summary>
 	   void CheckCameraMovement()
 	   {
 
-	cameraCout = cameraCout + 0.008f;
-		if (cameraCout >= 1.0f) {
+	cameraZoom = cameraZoom + 0.008f;
+		if (cameraZoom >= 1.0f) {
 			CancelInvoke ("CheckCameraMovement");
 
 			GameObject.Find("gameplay").transform.position = GameObject.Find("terrainPos").transform.position;
@@ -114,7 +114,7 @@ public class BVI_Scene1 : MonoBehaviour {
 			GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor = .4f;
 			GameObject.Find("Scene1").transform.localScale = new Vector3(1f, 1f, 1f);
 		} else {
-			GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor = cameraCout;
+			GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor = cameraZoom;
 
 			}
 	}
