@@ -22,7 +22,7 @@ public class Drag : MonoBehaviour {
 	/// Starts at 200 and grows by one per press, so the last picked tool draws above the earlier
 	/// ones and above ordinary scene sprites.
 	/// </summary>
-	private int i=200;//used to set the sorting order of i
+	private int nextSortingOrder=200;//used to set the sorting order of the pressed tool
 	// Use this for initialization
 	void Start ()	
 	{
@@ -46,7 +46,7 @@ public class Drag : MonoBehaviour {
 		}
 		// The original order is saved so OnMouseUp can restore it after the raised drag order.
 		orderNumber=gameObject.GetComponent<Renderer>().sortingOrder;//used to set the sorting order of the scene objects
-		gameObject.GetComponent<Renderer>().sortingOrder=i++;
+		gameObject.GetComponent<Renderer>().sortingOrder=nextSortingOrder++;
 		if (gameObject == GameObject.Find ("scene2tool1")) {
 			GameObject.Find ("gameplay_tools_button").GetComponent<AudioSource>().Play();//to play the audio while the object is pressed
 			// The swab only points at the baby after it has been dipped in the bowl; before that,
