@@ -12,7 +12,7 @@ public class SoomlaFoo : MonoBehaviour
     /// <summary>
     /// Collects event names for debugging; it grows for as long as the object lives.
     /// </summary>
-    string s = "<nothing>"; 
+    string eventLog = "<nothing>"; 
 
     public string[] purchaseIDs;
     
@@ -38,13 +38,13 @@ public class SoomlaFoo : MonoBehaviour
     public void OnMarketPurchaseStarted(PurchasableVirtualItem pvi)
     {
         Debug.Log("OnMarketPurchaseStarted: " + pvi.ItemId);
-        s += ("OnMarketPurchaseStarted: " + pvi.ItemId);
+        eventLog += "OnMarketPurchaseStarted: " + pvi.ItemId;
     }
 
     public void OnItemPurchaseStarted(PurchasableVirtualItem pvi)
     {
         Debug.Log("OnItemPurchaseStarted: " + pvi.ItemId);
-        s += ("OnItemPurchaseStarted: " + pvi.ItemId);
+        eventLog += "OnItemPurchaseStarted: " + pvi.ItemId;
     }
 
     public void OnMarketPurchase(PurchasableVirtualItem pvi, string item, Dictionary<string, string> parameters)
@@ -58,25 +58,25 @@ public class SoomlaFoo : MonoBehaviour
 
             Utils.unlock_removeads();
         }
-        s += ("OnMarketPurchase: " + pvi.ItemId);
+        eventLog += "OnMarketPurchase: " + pvi.ItemId;
     }
 
     public void OnItemPurchased(PurchasableVirtualItem pvi, string item)
     {
         Debug.Log("OnItemPurchased: " + pvi.ItemId);
-        s += ("OnItemPurchased: " + pvi.ItemId);
+        eventLog += "OnItemPurchased: " + pvi.ItemId;
     }
 
     public void OnStoreControllerInitialized()
     {
         Debug.Log("OnStoreControllerInitialized");
-        s += ("OnStoreControllerInitialized");
+        eventLog += "OnStoreControllerInitialized";
     }
 
     public void OnUnexpectedErrorInStore(string err)
     {
         Debug.Log("OnUnexpectedErrorInStore" + err);
-        s += ("OnUnexpectedErrorInStore" + err);
+        eventLog += "OnUnexpectedErrorInStore" + err;
     }
 
     public void OnRestoreTransactionsFinished(bool success)
