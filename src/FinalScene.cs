@@ -15,7 +15,7 @@ public class FinalScene : MonoBehaviour
 
 		bool isClick;
 
-		int inc = 1;
+		int nextVaccineNo = 1;
 		int babyHeight = 12;
 
 		void Start ()
@@ -52,13 +52,13 @@ public class FinalScene : MonoBehaviour
 		
 				// Index of the vaccine after this one, e.g. babyCounter 2 gives sprite
 				// "vaccination3".
-				inc = GameManager.Instance.babyCounter + 1;
+				nextVaccineNo = GameManager.Instance.babyCounter + 1;
 		
 				// Counters 1 to 4 have a following vaccine; any other value, including 5, shows
 				// the "good job" ending with no next button.
 				if (GameManager.Instance.babyCounter == 1 || GameManager.Instance.babyCounter == 2 || GameManager.Instance.babyCounter == 3 || GameManager.Instance.babyCounter == 4) {
 						GameObject.Find ("vaccinationInjected").GetComponent<tk2dSprite> ().SetSprite ("vaccination" + GameManager.Instance.babyCounter);
-						GameObject.Find ("nextVaccination").GetComponent<tk2dSprite> ().SetSprite ("vaccination" + inc);
+						GameObject.Find ("nextVaccination").GetComponent<tk2dSprite> ().SetSprite ("vaccination" + nextVaccineNo);
 						GameObject.Find ("vaccinationDuration").GetComponent<tk2dSprite> ().SetSprite ("duration" + GameManager.Instance.babyCounter);
 						GameObject.Find ("goodJob").GetComponent<Renderer> ().enabled=false;
 						GameObject.Find ("Btn_NextVaccine").GetComponent<Renderer> ().enabled=true;
