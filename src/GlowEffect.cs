@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GlowEffect : MonoBehaviour {
 public float speed;
-	float aplhaVal=1.0f;
+	float alphaVal=1.0f;
 	bool decAlpha = true; // True: alpha value will decrease
 	// Use this for initialization
 	void Start () {
@@ -27,23 +27,23 @@ public float speed;
 	{
 		// The value can overshoot below 0 by up to one step before the direction flips; Color
 		// clamps it when drawn.
-		if(aplhaVal<=0.0f)
+		if(alphaVal<=0.0f)
 		{
 			decAlpha=false;
 		}else{
-		aplhaVal-=speed;
-		gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,aplhaVal);
+		alphaVal-=speed;
+		gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,alphaVal);
 		}
 	}
 	
 	void increaseAlpha()
 	{
-		if(aplhaVal>=1.0f)
+		if(alphaVal>=1.0f)
 		{
 			decAlpha=true;
 		}else{
-		aplhaVal+=speed;
-		gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,aplhaVal);
+		alphaVal+=speed;
+		gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,alphaVal);
 	}
 	}
 }
