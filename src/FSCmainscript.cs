@@ -102,8 +102,7 @@ public class FSCMainScript : MonoBehaviour
 		// The buttons are hidden so the capture leaves them out; screenShotCapture shows them
 		// again when called.
 		disableButtons();
-		string tmpFilename = "screenshot.png";
-		Application.CaptureScreenshot(tmpFilename); 
+		Application.CaptureScreenshot("screenshot.png"); 
 		Debug.Log("Application Data-->"+Application.persistentDataPath);
 	}
 

@@ -13,7 +13,7 @@ public class PlayerPrefsX {
  /// A missing key reads as 0, so this returns false for a key never set.
  /// </summary>
  public static bool GetBool(string name) {
-     return PlayerPrefs.GetInt(name) == 1 ? true : false;
+     return PlayerPrefs.GetInt(name) == 1;
  }
  
  /// <summary>

@@ -34,10 +34,9 @@ public class Rating : MonoBehaviour
 		
 				string mySubject = MyEscapeURL ("Feeback: Baby Vaccination Injection | v1.0.2 | Android");
 
-				string getEmailID = ConsoliAds.Instance.supportEmail;
 				string myBody = MyEscapeURL ("");
 				
-				Application.OpenURL ("mailto:" + getEmailID + "?subject=" + mySubject + "&body=" + myBody);
+				Application.OpenURL ("mailto:" + ConsoliAds.Instance.supportEmail + "?subject=" + mySubject + "&body=" + myBody);
 				}
 		string MyEscapeURL (string url)
 		{
