@@ -17,7 +17,7 @@ public class Drag : MonoBehaviour {
 	private Vector3 screenPoint;
 	private Vector3 offset;
 	public Vector2 PointerPos; //used to set the pointer in the scene
-	private int orderNumber;//used to set the sorting order of orderNumber
+	private int initialSortingOrder;//sorting order the tool had before it was pressed
 	/// <summary>
 	/// Starts at 200 and grows by one per press, so the last picked tool draws above the earlier
 	/// ones and above ordinary scene sprites.
@@ -45,7 +45,7 @@ public class Drag : MonoBehaviour {
 			ActionDownEvent ();
 		}
 		// The original order is saved so OnMouseUp can restore it after the raised drag order.
-		orderNumber=gameObject.GetComponent<Renderer>().sortingOrder;//used to set the sorting order of the scene objects
+		initialSortingOrder=gameObject.GetComponent<Renderer>().sortingOrder;//used to set the sorting order of the scene objects
 		gameObject.GetComponent<Renderer>().sortingOrder=nextSortingOrder++;
 		if (gameObject == GameObject.Find ("scene2tool1")) {
 			GameObject.Find ("gameplay_tools_button").GetComponent<AudioSource>().Play();//to play the audio while the object is pressed
@@ -166,7 +166,7 @@ public class Drag : MonoBehaviour {
 		// Every tool snaps back to where it was pressed on release; drop effects must be done by
 		// ActionUpEvent listeners, which run after the snap.
 		transform.position = new Vector2(initialPos.x,initialPos.y);
-		gameObject.GetComponent<Renderer>().sortingOrder = orderNumber;
+		gameObject.GetComponent<Renderer>().sortingOrder = initialSortingOrder;
 		Cursor.visible = true;
 		if (ActionUpEvent != null) {
 			ActionUpEvent ();
