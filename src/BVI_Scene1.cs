@@ -27,7 +27,7 @@ public class BVI_Scene1 : MonoBehaviour {
 	public GameObject cameraObj2;
 	public GameObject sprKgObj;				//text mesh for the weight unit
 	string strKg;							//holds the weight unit text
-	float zoomLimit = 2.0f;					//camera zoom factor for baby injection zoom in
+	float zoomFactor = 2.0f;					//camera zoom factor for baby injection zoom in
 
 	float cameraZoom;						//camera zoom counter
 
@@ -125,7 +125,7 @@ public class BVI_Scene1 : MonoBehaviour {
 	private void backBtnPressed()
 	{
 		babyWeight = 0f;
-		zoomLimit = 2.0f;
+		zoomFactor = 2.0f;
 		toolCount = 0;
 		Application.LoadLevel (1);
 	}
@@ -133,7 +133,7 @@ public class BVI_Scene1 : MonoBehaviour {
 	private void nextBtnPressed()
 	{
 		babyWeight = 0f;
-		zoomLimit = 2.0f;
+		zoomFactor = 2.0f;
 		toolCount = 0;
 		Application.LoadLevel (3);
 	}
@@ -360,10 +360,10 @@ public class BVI_Scene1 : MonoBehaviour {
 	/// </summary>
 	void zoomInc()
 	{
-		zoomLimit = zoomLimit + 0.6f;
-		GameObject.Find ("tk2dCamera2").GetComponent<tk2dCamera> ().ZoomFactor = zoomLimit;
+		zoomFactor = zoomFactor + 0.6f;
+		GameObject.Find ("tk2dCamera2").GetComponent<tk2dCamera> ().ZoomFactor = zoomFactor;
 
-		if (zoomLimit >= 2.4f) {
+		if (zoomFactor >= 2.4f) {
 			CancelInvoke ("zoomInc");
 		}
 	}

@@ -13,7 +13,7 @@ public class BVI_Scene2 : MonoBehaviour
 	private bool isBandageEnable;
 	private int bottleDropCount = 0;
 	private int InjectionCounter = 0;
-	private float zoomLimit=2.0f;
+	private float zoomFactor=2.0f;
 
 
 	public GameObject cameraObj;
@@ -860,15 +860,15 @@ if (isBandageEnable) {
 		InvokeRepeating ("zoomInc",0.3f,2.9f);
 	}
 	/// <summary>
-	/// zoomLimit starts at 2.0, so the first call sets 2.6. That already passes 2.4, so the repeat
+	/// zoomFactor starts at 2.0, so the first call sets 2.6. That already passes 2.4, so the repeat
 	/// is cancelled after one step. A lower start or a smaller step would add more zoom steps, 2.9
 	/// s apart.
 	/// </summary>
 	void zoomInc()
 	{
-		zoomLimit = zoomLimit+0.6f;
-		GameObject.Find ("tk2dCamera2").GetComponent<tk2dCamera>().ZoomFactor=zoomLimit;
-		if(zoomLimit>=2.4f)
+		zoomFactor = zoomFactor+0.6f;
+		GameObject.Find ("tk2dCamera2").GetComponent<tk2dCamera>().ZoomFactor=zoomFactor;
+		if(zoomFactor>=2.4f)
 		{
 			CancelInvoke ("zoomInc");
 		}
