@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// </summary>
 public class FinalScene : MonoBehaviour
 {
-		float weightLimit;
+		float babyWeight;
 		string strBabyWeight;
 		string strBabyHeight;
 
@@ -76,33 +76,33 @@ public class FinalScene : MonoBehaviour
 						GameObject.Find ("Btn_NextVaccine").GetComponent<Renderer> ().enabled=false;
 						GameObject.Find ("Btn_NextVaccine").GetComponent<tk2dButton> ().enabled = false;
 				}
-				// Weight and height per vaccine step. For a counter outside 1 to 5, weightLimit
+				// Weight and height per vaccine step. For a counter outside 1 to 5, babyWeight
 				// stays 0 and babyHeight keeps its initial 12.
 				if (GameManager.Instance.babyCounter == 1) {
-						weightLimit = 3.3f;
+						babyWeight = 3.3f;
 						babyHeight = 12;
 
 				} else if (GameManager.Instance.babyCounter == 2) {
-						weightLimit = 6f;
+						babyWeight = 6f;
 						babyHeight = 13;
 
 				} else if (GameManager.Instance.babyCounter == 3) {
-						weightLimit = 7.8f;
+						babyWeight = 7.8f;
 						babyHeight = 14;
 
 				} else if (GameManager.Instance.babyCounter == 4) {
-						weightLimit = 9.2f;
+						babyWeight = 9.2f;
 						babyHeight = 15;
 
 				} else if (GameManager.Instance.babyCounter == 5) {
-						weightLimit = 9.5f;
+						babyWeight = 9.5f;
 						babyHeight = 16;
 
 				}	
 
 				// Float concatenation prints the shortest form, e.g. 6f becomes "6 lbs" and 3.3f
 				// becomes "3.3 lbs".
-				strBabyWeight = "" + weightLimit + " lbs";
+				strBabyWeight = "" + babyWeight + " lbs";
 				GameObject.Find ("babyWeight").GetComponent<tk2dTextMesh> ().text = strBabyWeight;
 				strBabyHeight = "" + babyHeight + " inch";
 				GameObject.Find ("babyHeight").GetComponent<tk2dTextMesh> ().text = strBabyHeight;
